@@ -18,6 +18,7 @@ namespace MVC_Pacman.Tests
             File.Delete("settings.xml");
             Model.Model.Level = 0;
             Form = new MainForm();
+            Form.Show();
         }
 
         [Fact]

@@ -1,22 +1,37 @@
 using System.Drawing;
+using System.Windows.Forms;
 using MVC_Pacman.Model;
 
 namespace MVC_Pacman.View
 {
     /// <summary>
-    /// Рисует игру средствами System.Drawing: кадр собирается вне экрана и выводится на FlipForm,
-    /// по 24 пикселя на клетку карты.
+    /// Рисует игру средствами System.Drawing: поток отрисовки собирает кадр вне экрана, а FlipForm
+    /// выводит последний кадр в своем потоке, по 24 пикселя на клетку карты.
     /// </summary>
     class DxView : IView
     {
         private Controller.Controller Controller;
         private Model.Model Model;
         private Bitmap Back;
+        private Bitmap Frame;
 
         public DxView(Controller.Controller Controller, Model.Model Model)
         {
             this.Controller = Controller;
             this.Model = Model;
+            Controller.FlipForm.Paint += FlipFormPaint;
+        }
+
+        // окно рисуется и обновляется только в своем потоке: под Mono окно не терпит вызовов из потока отрисовки
+        private void FlipFormPaint(object sender, PaintEventArgs e)
+        {
+            lock (this)
+            {
+                if (Frame != null)
+                {
+                    e.Graphics.DrawImage(Frame, 0, 0);
+                }
+            }
         }
 
         public void StartLevel()
@@ -39,8 +54,8 @@ namespace MVC_Pacman.View
             Model.Tick();
 
             int Width = (Model.CurrentMap.Width + 1) * 24, Height = (Model.CurrentMap.Height + 1) * 24;
-            using (Bitmap Frame = new Bitmap(Width, Height))
-            using (Graphics Canvas = Graphics.FromImage(Frame))
+            Bitmap Next = new Bitmap(Width, Height);
+            using (Graphics Canvas = Graphics.FromImage(Next))
             {
                 Canvas.DrawImage(Back, 0, 0, Width, Height);
                 foreach (ModelObject Wall in Model.CurrentMap.Walls)
@@ -57,12 +72,16 @@ namespace MVC_Pacman.View
                 }
                 Canvas.FillPie(Brushes.Yellow, Model.Player.X * 24, Model.Player.Y * 24, 24, 24, 30, 300);
                 Canvas.DrawString("Очки: " + Model.Player.Ball, SystemFonts.DefaultFont, Brushes.White, 0, 0);
-
-                using (Graphics Screen = Controller.FlipForm.CreateGraphics())
-                {
-                    Screen.DrawImage(Frame, 0, 0);
-                }
             }
+            lock (this)
+            {
+                if (Frame != null)
+                {
+                    Frame.Dispose();
+                }
+                Frame = Next;
+            }
+            Controller.FlipForm.BeginInvoke(new MethodInvoker(Controller.FlipForm.Invalidate));
         }
     }
 }
