@@ -36,10 +36,10 @@ namespace MVC_Pacman.View
 
         public void StartLevel()
         {
-            CreateBackgroupFromBitmap(Model.CurrentMap.Back);
+            CreateBackgroundFromBitmap(Model.CurrentMap.Back);
         }
 
-        public void CreateBackgroupFromBitmap(Bitmap Bit)
+        public void CreateBackgroundFromBitmap(Bitmap Bit)
         {
             Back = Bit;
         }

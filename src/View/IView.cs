@@ -26,6 +26,6 @@ namespace MVC_Pacman.View
         /// но может и не вызываться.
         /// </summary>
         /// <param name="Bit"></param>
-        void CreateBackgroupFromBitmap(Bitmap Bit);
+        void CreateBackgroundFromBitmap(Bitmap Bit);
     }
 }
