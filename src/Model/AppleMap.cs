@@ -16,7 +16,7 @@ namespace MVC_Pacman.Model
         /// Builds an 18 by 18 map with a wall cell on alternating edges of each row and places the
         /// player near the bottom centre.
         /// </summary>
-        public override void PlacingTanks(Model Model)
+        public override void BuildLevel(Model Model)
         {
             //size of map
             SetSize(18, 18);

@@ -33,6 +33,6 @@ namespace MVC_Pacman.Model
         }
 
         // строит карту и расставляет на ней объекты модели
-        public abstract void PlacingTanks(Model Model);
+        public abstract void BuildLevel(Model Model);
     }
 }

@@ -39,7 +39,7 @@ namespace MVC_Pacman.Model
             CurrentMap = Maps[Index];
             Tanks.Clear();
             Apples.Clear();
-            CurrentMap.PlacingTanks(this);
+            CurrentMap.BuildLevel(this);
         }
 
         // первая стена, танк, яблоко или игрок (кроме самого Obj), чья клетка пересекается с клеткой Obj

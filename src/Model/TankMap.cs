@@ -16,7 +16,7 @@ namespace MVC_Pacman.Model
         /// Builds an 18 by 18 map with a solid wall across row 16 and the player below it at Y =
         /// 18.7.
         /// </summary>
-        public override void PlacingTanks(Model Model)
+        public override void BuildLevel(Model Model)
         {
             //size of map
             SetSize(18, 18);
