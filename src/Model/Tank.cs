@@ -25,7 +25,7 @@ namespace MVC_Pacman.Model
 
             // Equal to 1/24, one pixel of a 24-pixel cell, used to probe the neighbouring
             // positions.
-            float Step_of_coordinate = (float)0.041666668;
+            float Step_of_coordinate = 0.041666668F;
 
             // Movement per tick is one pixel in the current direction, scaled by the model's
             // acceleration.

@@ -1,5 +1,4 @@
 using System.Drawing;
-using System.Drawing.Imaging;
 
 namespace MVC_Pacman.Model
 {
